@@ -1,4 +1,4 @@
-// Stand-in for the WebView2 runtime, a browser that runs only on Windows: it is missing only if the variable names no folder.
+// Stand-in for the WebView2 runtime, a browser that runs only on Windows: missing only if its variable names a missing folder.
 namespace Microsoft.Web.WebView2.Core;
 
 public class WebView2RuntimeNotFoundException : Exception { }
