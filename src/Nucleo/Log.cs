@@ -13,9 +13,10 @@ public static class Log
 
     static void Escrever(string linha)
     {
+        var agora = DateTime.Now;
         // Crash handlers log from other threads.
         lock (trava)
-            File.AppendAllText(Path.Combine(pasta, $"{DateTime.Now:yyyy-MM-dd}.log"), $"{DateTime.Now:HH:mm:ss} {linha}\n");
+            File.AppendAllText(Path.Combine(pasta, $"{agora:yyyy-MM-dd}.log"), $"{agora:HH:mm:ss} {linha}\n");
     }
 
     public static void ApagarAntigos()
